@@ -1,0 +1,44 @@
+using UnityEngine;
+
+/// <summary>
+/// Button handlers only raise static flags; InfoPopController picks each one up on its next Update
+/// and clears it.
+/// </summary>
+public class InfoButtonMg : MonoBehaviour {
+
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+    
+	// Update is called once per frame
+	void Update () {
+	
+	}
+    
+    public void CatSelectBtn()
+    {
+        InfoPopController.catSelected = true;
+    }
+
+    public void DesireSelectBtn()
+    {
+        InfoPopController.desireSelected = true;
+    }
+
+    public void DesireYisaBtn()
+    {
+        InfoPopController._desireSelectYisa = true;
+    }
+
+    public void InvenSelectYesBtn()
+    {
+        InfoPopController._InvenSelectYesOn = true;
+    }
+    
+    public void BrushCloseBtn()
+    {
+        InfoPopController.BrushCloseOn = true;
+    }
+}
