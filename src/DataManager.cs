@@ -3,9 +3,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
 using UnityEngine;
-using UnityEngine.UI;
 
-using UnitySampleAssets.CrossPlatformInput;
 
 
 

@@ -291,6 +291,7 @@ public class GM : MonoBehaviour
 
         requestNewInterstitial();
         mInterstitialAd.OnAdClosed += AdListener;
+        AppLovin.RewardedInterstitialCompleted += RewardListener;
 
         exchangeCount = 0;
         warningChk = false;
@@ -521,6 +522,7 @@ public class GM : MonoBehaviour
         {
             _mouseGetPop.SetActive(false);
             mouseGetPopClose = false;
+            MouseEvt = false;
             m1 = false;
         }
 
@@ -1493,6 +1495,14 @@ public class GM : MonoBehaviour
     private void AdListener(object sender, EventArgs args)
     {
         mInterstitialAd.LoadAd(adRequest);
+    }
+
+    /// <summary>
+    /// The rewarded interstitial was watched to the end: the bonus exchange pays on the next check.
+    /// </summary>
+    private void RewardListener(object sender, EventArgs args)
+    {
+        unityAdComplate = true;
     }
 
     void NoAdsPopClose()

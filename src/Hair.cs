@@ -32,6 +32,7 @@ public class Hair : MonoBehaviour
                 // grams.
                 GM.hairGetGram += hairGram + GM.CleanUseIndex;
                 GM.hairCount--;
+                HairAniMgr.hairtextchk = true;
 
                 DataManager.saveData = true;
                 Debug.Log(GM.hairCount);

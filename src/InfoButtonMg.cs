@@ -41,4 +41,44 @@ public class InfoButtonMg : MonoBehaviour {
     {
         InfoPopController.BrushCloseOn = true;
     }
+
+    public void InvenSelectNoBtn()
+    {
+        InfoPopController._InvenSelectNoOn = true;
+    }
+
+    public void CatPopCloseBtn()
+    {
+        InfoPopController.popClose = true;
+    }
+
+    public void DesirePopCloseBtn()
+    {
+        InfoPopController.desirePopClose = true;
+    }
+
+    public void DesirePhotoBtn()
+    {
+        InfoPopController._desireSelectPhoto = true;
+    }
+
+    public void TowerDeleteBtn()
+    {
+        InfoPopController.towerDelete = true;
+    }
+
+    public void ItemSlotCleanBtn()
+    {
+        ItemPopController.item_Slot_Bg_Clean = true;
+    }
+
+    public void ItemSlotToyBtn()
+    {
+        ItemPopController.item_Slot_Bg_Toy = true;
+    }
+
+    public void ItemSlotFoodBtn()
+    {
+        ItemPopController.item_Slot_Bg_Food = true;
+    }
 }

@@ -62,6 +62,9 @@ public class InfoPopController : MonoBehaviour {
         if(towerDelete) //식충이 을 제거할때
         {
             towerDelete = false;
+            ShopController.itemDB[desireNum].AMOUNT = 0;
+            BGController.catTowerStartChk = true;
+            DBMgr.saveData = true;
             TowerPopOpen();
         }
 
@@ -173,6 +176,7 @@ public class InfoPopController : MonoBehaviour {
                 BGController.bgChange = true;
                 GM.InfoPopClose = true;
                 PopClose();
+                EventManager.eventNum = desireNum;
                 EventManager.eventStart = true;
                 DBMgr.saveData = true;
             }
@@ -180,6 +184,7 @@ public class InfoPopController : MonoBehaviour {
             {
                 BGController.catTowerChange = true;
                 GM.InfoPopClose = true;
+                EventManager.eventNum = desireNum;
                 EventManager.eventStart = true;
                 DBMgr.saveData = true;
                 PopClose();
@@ -188,10 +193,45 @@ public class InfoPopController : MonoBehaviour {
             _desireSelectYisa = false;
         }
 
+        if(_InvenSelectYesOn) //아이템 사용
+        {
+            _InvenSelectYesOn = false;
+            ItemInfo item = GM.m_IItems[ShopController.selectedIndex].m_Item;
+            if (item.TYPE == 4) //청소
+            {
+                GM.cleanUse = true;
+            }
+            else if (item.TYPE == 2) //음식
+            {
+                GM.foodUse = true;
+            }
+            else if (item.TYPE == 3) //장난감
+            {
+                GM.toyUse = true;
+            }
+            item.AMOUNT -= 1;
+            ItemPopController.inven_Close_Chk = true;
+            ShopPopController.InfoPopOnChk = false;
+        }
+
         if(_InvenSelectNoOn)
         {
             _InvenSelectNoOn = false;
+            ItemPopController.inven_Close_Chk = true;
             ShopPopController.InfoPopOnChk = false;
+        }
+
+        if(BrushCloseOn) //브러쉬 닫기
+        {
+            BrushCloseOn = false;
+            ItemPopController.item_Brush = false;
+            ItemPopController.inven_Close_Chk = true;
+        }
+
+        if(_desireSelectPhoto) //사진 보기
+        {
+            _desireSelectPhoto = false;
+            DesirePhotoView();
         }
     }
     public void PopClose()

@@ -58,5 +58,17 @@ public class ItemPopController : MonoBehaviour
             _itemInfoPop.SetActive(false);
             inven_Close_Chk = false;
         }
+
+        // The slot tabs show one page of held items and hide the other two.
+        if(item_Slot_Bg_Clean || item_Slot_Bg_Toy || item_Slot_Bg_Food)
+        {
+            ShopController shopCtl = GetComponent<ShopController>();
+            shopCtl.i_inven_cleanObj.SetActive(item_Slot_Bg_Clean);
+            shopCtl.i_inven_toyObj.SetActive(item_Slot_Bg_Toy);
+            shopCtl.i_inven_foodObj.SetActive(item_Slot_Bg_Food);
+            item_Slot_Bg_Clean = false;
+            item_Slot_Bg_Toy = false;
+            item_Slot_Bg_Food = false;
+        }
 	}
 }
