@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -11,13 +10,12 @@ using Xunit;
 
 /// <summary>
 /// Each test gets fresh game statics, a fresh engine stand-in and its own PlayerPrefs file; the
-/// game runs through the host's commands. Random.Range answers from `rolls`, else its minimum, so
-/// no fever or thief mouse starts unless a test asks for one.
+/// game runs through the host's commands. Random.Range answers its minimum unless a test sets
+/// Engine.RandomOverride, so no fever or thief mouse starts unless a test asks for one.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
     readonly string prefs = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".txt");
-    protected readonly Queue<int> rolls = new Queue<int>();
 
     protected GameTest()
     {
@@ -39,7 +37,7 @@ public abstract class GameTest : IDisposable
                             f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
                     }
         Engine.Reset();
-        Engine.RandomOverride = (min, max) => rolls.Count > 0 ? rolls.Dequeue() : min;
+        Engine.RandomOverride = (min, max) => min;
         Scenes.Register();
     }
 
@@ -49,7 +47,7 @@ public abstract class GameTest : IDisposable
         Engine.StartScene(0);
         Run("wait 4.5", "tap TitleBtn", "wait 1.5");
         if (closeStartPop)
-            Run("tap StartPopCloseBtn", "wait 5.5");
+            Run("tap StartPopCloseBtn", "wait 6");
     }
 
     protected void Restart()
@@ -75,6 +73,29 @@ public abstract class GameTest : IDisposable
     protected static string Label(string name) { return Obj(name).GetComponent<UILabel>().text; }
 
     protected static string Sprite(string name) { return Obj(name).GetComponent<UISprite>().spriteName; }
+
+    protected static GM Gm { get { return Obj("GM").GetComponent<GM>(); } }
+
+    protected static GameObject Child(string parent, string name)
+    {
+        Transform t = Obj(parent).transform;
+        for (int i = 0; i < t.childCount; i++)
+            if (t.GetChild(i).gameObject.name == name)
+                return t.GetChild(i).gameObject;
+        return null;
+    }
+
+    protected static string Playing(string name)
+    {
+        AudioSource audio = Obj(name).GetComponent<AudioSource>();
+        return audio.isPlaying ? audio.clip.name : null;
+    }
+
+    /// <summary>Buys one item through the shop: its page button, its tile, Yes, close.</summary>
+    protected void Buy(string page, int id)
+    {
+        Run("tap ShopOpenBtn", "wait 0.2", "tap " + page, "tap Item" + id, "tap BuyYes", "tap ShopCloseBtn", "wait 0.2");
+    }
 
     protected static int Count(string name) { return Engine.Objects.Count(o => o.name == name && o.activeInHierarchy); }
 
