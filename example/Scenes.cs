@@ -136,6 +136,7 @@ public static class Scenes
         Btn("MakeCloseBtn", gm._makePop_Normal.transform, menu.MakeCloseBtn);
         gm._makePop_Spcial = Pop("_makePop_Spcial", m);
         gm._bonus = Add<UILabel>("_bonus", gm._makePop_Spcial.transform);
+        Btn("MakeNorBtn", gm._makePop_Spcial.transform, menu.MakeNorBtn);
         Btn("MakeSpBtn", gm._makePop_Spcial.transform, menu.MakeSpBtn);
         Btn("MakeCancleBtn", gm._makePop_Spcial.transform, menu.MakeCancleBtn);
         gm._mouseGetPop = Pop("_mouseGetPop", m);
