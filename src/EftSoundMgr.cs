@@ -34,10 +34,6 @@ public class EftSoundMgr : MonoBehaviour
 
     void EftPlay(AudioClip clip)
     {
-        if (SoundMgr.soundChk)
-        {
-            GetComponent<AudioSource>().clip = clip;
-            GetComponent<AudioSource>().Play();
-        }
+        SoundMgr.PlayClip(GetComponent<AudioSource>(), clip);
     }
 }

@@ -43,10 +43,16 @@ public class SoundMgr : MonoBehaviour
 
     void BgmPlay(AudioClip clip)
     {
+        PlayClip(GetComponent<AudioSource>(), clip);
+    }
+
+    /// <summary>Plays the clip on the source when sound is on; EftSoundMgr plays through it too.</summary>
+    public static void PlayClip(AudioSource source, AudioClip clip)
+    {
         if (soundChk)
         {
-            GetComponent<AudioSource>().clip = clip;
-            GetComponent<AudioSource>().Play();
+            source.clip = clip;
+            source.Play();
         }
     }
 }
