@@ -23,7 +23,6 @@ public class BGController : MonoBehaviour
             bgChange = false;
             bgNum = InfoPopController.desireNum;
             houseBgNum = InfoPopController.desireNum;
-            DataManager.saveData = true;
             HouseDraw();
         }
         if (bgChange_Open) //시작할때

@@ -96,10 +96,12 @@ namespace UnityEngine
         static void CopyFields(Behaviour from, Behaviour to, Dictionary<Object, Object> map)
         {
             to.enabled = from.enabled;
-            for (Type t = from.GetType(); t != typeof(Behaviour); t = t.BaseType)
+            for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
+                    if (f.IsInitOnly)
+                        continue; // the copy keeps its own collection
                     object value = f.GetValue(from);
                     if (value is Object o && map.TryGetValue(o, out Object inside))
                         value = inside;
