@@ -84,7 +84,7 @@ public static class Host
     static void Show(GameObject go, int depth, StringBuilder text)
     {
         UILabel label = go.GetComponent<UILabel>();
-        if (label != null && label.text == "" && go.transform.childCount == 0)
+        if (label != null && label.text == "" && go.transform.childCount == 0 && go.GetComponent<UIButton>() == null)
             return; // an empty text says nothing
         text.Append(' ', depth * 2).Append(go.name);
         if (label != null)

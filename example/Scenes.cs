@@ -111,6 +111,11 @@ public static class Scenes
         gm._itemBtn = Btn("ItemOpenBtn", mt, menu.ItemOpenBtn).AddComponent<UISprite>();
         gm._makeBtn = Btn("MakeOpenBtn", mt, menu.MakeOpenBtn).AddComponent<UISprite>();
         gm._helpBtn = Btn("HelpOpenBtn", mt, menu.HelpOpenBtn).AddComponent<UISprite>();
+        gm._shopBtn.spriteName = "shop_00";
+        gm._infoBtn.spriteName = "info_00";
+        gm._itemBtn.spriteName = "item_00";
+        gm._makeBtn.spriteName = "make_00";
+        gm._helpBtn.spriteName = "help";
         Btn("OptionOpenBtn", mt, menu.OptionOpenBtn);
         gm.timeText = Btn("ShowRewardedAd_Time", mt, gm.ShowRewardedAd_Time).AddComponent<UILabel>();
         Btn("ShowAchievements", mt, gm.ShowAchievements);
