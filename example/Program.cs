@@ -95,6 +95,9 @@ public static class Host
         UISlider slider = go.GetComponent<UISlider>();
         if (slider != null)
             text.Append(" slider=").Append(slider.value.ToString("0.00", CultureInfo.InvariantCulture));
+        UIPopupList list = go.GetComponent<UIPopupList>();
+        if (list != null)
+            text.Append(" value=").Append(list.value);
         AudioSource audio = go.GetComponent<AudioSource>();
         if (audio != null && audio.isPlaying)
             text.Append(" playing=").Append(audio.clip.name);

@@ -679,7 +679,7 @@ public class GM : MonoBehaviour
             _startpop.SetActive(false);
         }
 
-        _gram.text = hairGetGram.ToString();
+        _gram.text = hairGetGram.ToString("G7");
         _money.text = string.Format("{0:0,0}", money);
         _hair.text = "+ " + hairGetCount.ToString() + " g";
 

@@ -31,7 +31,7 @@ public abstract class GameTest : IDisposable
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                     if (!f.IsLiteral && !f.IsInitOnly && f.FieldType != typeof(object))
                     {
-                        if (f.GetValue(null) is IList list)
+                        if (f.GetValue(null) is IList list && !list.IsFixedSize)
                             list.Clear();
                         else
                             f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);

@@ -85,6 +85,9 @@ public class SceneTests : GameTest
         Run("select _optionPop Korean");
 
         Assert.Equal("Korean", Localization.language);
+        Restart();
+        Run("tap OptionOpenBtn", "wait 0.2");
+        Assert.Equal("Korean", Obj("_optionPop").GetComponent<UIPopupList>().value);
     }
 
     [Fact]

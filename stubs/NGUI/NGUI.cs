@@ -70,7 +70,8 @@ public class UIPopupList : MonoBehaviour
     public void Clear() { items.Clear(); }
 }
 
-/// <summary>The table is assets/Localization.txt; its header row names the languages.</summary>
+/// <summary>The table is assets/Localization.txt; its header row names the languages. The pick is kept
+/// in PlayerPrefs under "Language".</summary>
 public static class Localization
 {
     static string[] languages;
@@ -93,11 +94,20 @@ public static class Localization
 
     public static string language
     {
-        get { return selected ?? knownLanguages[0]; }
+        get
+        {
+            if (selected == null && System.Array.IndexOf(knownLanguages, PlayerPrefs.GetString("Language")) >= 0)
+                selected = PlayerPrefs.GetString("Language");
+            return selected ?? knownLanguages[0];
+        }
         set
         {
             if (System.Array.IndexOf(knownLanguages, value) >= 0)
+            {
                 selected = value;
+                PlayerPrefs.SetString("Language", value);
+                PlayerPrefs.Save();
+            }
         }
     }
 }

@@ -85,7 +85,7 @@ namespace UnityEngine
             quitRequested = false;
             Quitted = false;
             RandomOverride = null;
-            Random.source = new System.Random(1);
+            Random.source = new System.Random();
             PlayerPrefs.Unload();
             AppLovin.Reset();
             UnityEngine.Advertisements.Advertisement.nextResult = UnityEngine.Advertisements.ShowResult.Finished;

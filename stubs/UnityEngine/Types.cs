@@ -31,7 +31,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        internal static System.Random source = new System.Random(1);
+        internal static System.Random source = new System.Random();
 
         /// <summary>Integer range: min included, max excluded.</summary>
         public static int Range(int min, int max)
