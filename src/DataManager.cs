@@ -115,7 +115,7 @@ public class DataManager : MonoBehaviour
 		}
 
 		if (loadData) {
-			SaveData ();
+			LoadData ();
 			loadData = false;
 		}
 	}

@@ -441,6 +441,10 @@ public class GM : MonoBehaviour
             {
                 helpCloseOn = true;
             }
+            else if (menuChk == 5)
+            {
+                optionCloseOn = true;
+            }
             else if (menuChk == 6)
             {
                 itemCloseOn = true;
@@ -680,7 +684,7 @@ public class GM : MonoBehaviour
         }
 
         _gram.text = hairGetGram.ToString("G7");
-        _money.text = string.Format("{0:0,0}", money);
+        _money.text = string.Format("{0:#,0}", money);
         _hair.text = "+ " + hairGetCount.ToString() + " g";
 
         if (cleanUse == true && cleanIng == false)
@@ -1063,7 +1067,7 @@ public class GM : MonoBehaviour
             optionOpenOn = false;
 
             HelpBtnTrance();
-            menuChk = 4;
+            menuChk = 5;
             mainPopUpOpneChk = true;
         }
 
@@ -1295,9 +1299,9 @@ public class GM : MonoBehaviour
         lastPlayTime = lastPlayTime.AddSeconds((double)lastPlayTimeSecond);
         TimeSpan timeDifference = DateTime.UtcNow - lastPlayTime;
         int timeDifferenceSeconds = (int)timeDifference.TotalSeconds;
-        // If more time has passed than the cooldown left, the ad is available at once; otherwise
-        // the time spent away is taken off the remaining cooldown.
-        if (timeDifferenceSeconds > unityAdsTime)
+        // The saved countdown already counts the time played since the ad, so the time since the
+        // ad is taken off the full 180 s cooldown; once it has run out the ad is available at once.
+        if (timeDifferenceSeconds > 180)
         {
             unityAdsChk = false;
             unityAdsCanViewChk = true;
@@ -1306,7 +1310,7 @@ public class GM : MonoBehaviour
         {
 
             unityAdsChk = true;
-            unityAdsTime -= timeDifferenceSeconds;
+            unityAdsTime = 180 - timeDifferenceSeconds;
             unityAdsCanViewChk = false;
         }
 

@@ -3,7 +3,7 @@ using GoogleMobileAds.Api;
 
 /// <summary>
 /// Requests one bottom smart banner on Start; the bannerView field holds it for the life of this
-/// component.
+/// component, and OnDestroy destroys it.
 /// </summary>
 public class GoogleAds : MonoBehaviour {
 
@@ -21,6 +21,13 @@ public class GoogleAds : MonoBehaviour {
 	void Update ()
     {
 
+    }
+
+    // The banner outlives this component unless it is destroyed with it.
+    void OnDestroy ()
+    {
+        if (bannerView != null)
+            bannerView.Destroy();
     }
 
     private void RequestBanner()

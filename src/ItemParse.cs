@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Xml;
 using System.IO;
+using System.Globalization;
 
 
 public class ItemParse : MonoBehaviour
@@ -72,13 +73,13 @@ public class ItemParse : MonoBehaviour
 					itemInfo.ICON = node2.Attributes.GetNamedItem("icon").Value;
 					itemInfo.BUY_COST = long.Parse(node2.Attributes.GetNamedItem("buycost").Value);
                     itemInfo.COST_TYPE = int.Parse(node2.Attributes.GetNamedItem("costtype").Value);
-                    itemInfo.SELL_COST = float.Parse(node2.Attributes.GetNamedItem("sellcost").Value);
+                    itemInfo.SELL_COST = float.Parse(node2.Attributes.GetNamedItem("sellcost").Value, CultureInfo.InvariantCulture);
                     itemInfo.TYPE = int.Parse(node2.Attributes.GetNamedItem("type").Value);
                     itemInfo.LIKE_TOY = int.Parse(node2.Attributes.GetNamedItem("like_toy").Value);
 					itemInfo.LIKE_FOOD = int.Parse(node2.Attributes.GetNamedItem("like_food").Value);
-					itemInfo.HAIR_GRAM = float.Parse(node2.Attributes.GetNamedItem("hair_gram").Value);
-					itemInfo.VALUE = float.Parse(node2.Attributes.GetNamedItem("value").Value);
-					itemInfo.AMOUNT = float.Parse(node2.Attributes.GetNamedItem("amount").Value);
+					itemInfo.HAIR_GRAM = float.Parse(node2.Attributes.GetNamedItem("hair_gram").Value, CultureInfo.InvariantCulture);
+					itemInfo.VALUE = float.Parse(node2.Attributes.GetNamedItem("value").Value, CultureInfo.InvariantCulture);
+					itemInfo.AMOUNT = float.Parse(node2.Attributes.GetNamedItem("amount").Value, CultureInfo.InvariantCulture);
 					itemInfo.HAIR = node2.Attributes.GetNamedItem("hair").Value;
 					itemInfo.PHOTO = node2.Attributes.GetNamedItem("photo").Value;
 					itemInfo.Dialog = node2.Attributes.GetNamedItem("dig").Value;

@@ -60,13 +60,13 @@ public class ItemScript : MonoBehaviour {
 					else //가격표시
 					{
                         //다이아돈 지불
-                        m_buyCost.text = "お金" + string.Format("{0:0,0}", m_Item.BUY_COST);  //0.1업데이트
+                        m_buyCost.text = "お金" + string.Format("{0:#,0}", m_Item.BUY_COST);  //0.1업데이트
                     }
 					
 				}
 				else
 				{
-					m_buyCost.text = "お金" + string.Format("{0:0,0}", m_Item.BUY_COST);
+					m_buyCost.text = "お金" + string.Format("{0:#,0}", m_Item.BUY_COST);
 				}
             }
             else if(m_Item.COST_TYPE == 5) //판매가격

@@ -35,6 +35,10 @@ public class DataManagerTests : GameTest
         GM.preRewardOK = true;
         DataManager.saveData = true;
         Engine.Frame(0.1f);
+        GM.money = 1;
+        DataManager.loadData = true;
+        Engine.Frame(0.1f);
+        Assert.Equal(12345, GM.money);
 
         Reset();
         AddDataManager();

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -10,11 +11,14 @@ public class ShopTests : GameTest
     [Fact]
     public void CatalogueLoadsSeventyThreeItems()
     {
+        // A device locale that writes decimals with a comma reads the file's dots all the same.
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         Engine.StartScene(0);
         Run("wait 0.2");
 
         Assert.Equal(73, ItemManager.INSTANCE.GetItemsCount());
         Assert.Equal("ねこ1", ItemManager.INSTANCE.GetItem(23).NAME);
+        Assert.Equal(1.5f, ItemManager.INSTANCE.GetItem(24).HAIR_GRAM);
         Assert.Null(ItemManager.INSTANCE.GetItem(74));
         Assert.Equal(2, ItemManager.INSTANCE.GetFoodItem(15).TYPE);
         Assert.Null(ItemManager.INSTANCE.GetFoodItem(1));

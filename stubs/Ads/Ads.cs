@@ -39,6 +39,13 @@ namespace GoogleMobileAds.Api
             if (loaded)
                 Debug.Log("[Ad] banner " + unitId + " shown at the " + position.ToString().ToLower());
         }
+
+        public void Destroy()
+        {
+            if (loaded)
+                Debug.Log("[Ad] banner " + unitId + " destroyed");
+            loaded = false;
+        }
     }
 
     public class InterstitialAd

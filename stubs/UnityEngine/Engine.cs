@@ -177,6 +177,8 @@ namespace UnityEngine
                 Component c = (Component)obj;
                 if (c is MonoBehaviour mb && Runs(mb))
                     Call(mb, "OnDisable");
+                if (c is MonoBehaviour awoken && awoken.awoken)
+                    Call(awoken, "OnDestroy");
                 c.gameObject.components.Remove(c);
                 c.destroyed = true;
                 return;
@@ -195,7 +197,11 @@ namespace UnityEngine
             {
                 c.destroyed = true;
                 if (c is MonoBehaviour mb)
+                {
                     behaviours.Remove(mb);
+                    if (mb.awoken)
+                        Call(mb, "OnDestroy");
+                }
             }
             foreach (Transform child in go.transform.children.ToArray())
                 MarkDestroyed(child.gameObject);
