@@ -175,10 +175,13 @@ namespace UnityEngine
             if (go == null)
             {
                 Component c = (Component)obj;
-                if (c is MonoBehaviour mb && Runs(mb))
-                    Call(mb, "OnDisable");
-                if (c is MonoBehaviour awoken && awoken.awoken)
-                    Call(awoken, "OnDestroy");
+                if (c is MonoBehaviour mb)
+                {
+                    if (Runs(mb))
+                        Call(mb, "OnDisable");
+                    if (mb.awoken)
+                        Call(mb, "OnDestroy");
+                }
                 c.gameObject.components.Remove(c);
                 c.destroyed = true;
                 return;
