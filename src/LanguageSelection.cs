@@ -5,21 +5,17 @@ using UnityEngine;
 public class LanguageSelection : MonoBehaviour
 {
 
-    public LanguageSelection()
-    {
-    }
-
     private void Awake()
     {
-        this.mList = base.GetComponent<UIPopupList>();
-        this.Refresh();
+        mList = GetComponent<UIPopupList>();
+        Refresh();
     }
 
     private void Start()
     {
         // Hooked after Awake's Refresh, so setting the initial value isn't routed back into
         // Localization.language.
-        EventDelegate.Add(this.mList.onChange, () => {
+        EventDelegate.Add(mList.onChange, () => {
             Localization.language = UIPopupList.current.value;
         });
     }
@@ -27,19 +23,17 @@ public class LanguageSelection : MonoBehaviour
     public void Refresh()
     {
         // Does nothing if called before Awake.
-        if (this.mList != null)
+        if (mList != null)
         {
             if (Localization.knownLanguages != null)
             {
                 // Cleared first so repeated refreshes don't duplicate entries.
-                this.mList.Clear();
-                string[] array = Localization.knownLanguages;
-                for (int i = 0; i < array.Length; i++)
+                mList.Clear();
+                foreach (string item in Localization.knownLanguages)
                 {
-                    string item = array[i];
-                    this.mList.items.Add(item);
+                    mList.items.Add(item);
                 }
-                this.mList.value = Localization.language;
+                mList.value = Localization.language;
             }
         }
     }

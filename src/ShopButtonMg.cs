@@ -6,9 +6,6 @@ using UnityEngine;
 	/// flag on ShopPopController, which is expected to read it and do the actual work.
 	/// </summary>
 	public class ShopButtonMg : MonoBehaviour {
-       public ShopButtonMg ()
-	{
-	}
 		// Use this for initialization
 		void Start () {
 	
