@@ -1296,7 +1296,7 @@ public class GM : MonoBehaviour
 
         // lastPlayTimeSecond holds Unix seconds, written when the timed ad was shown.
         lastPlayTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-        lastPlayTime = lastPlayTime.AddSeconds((double)lastPlayTimeSecond);
+        lastPlayTime = lastPlayTime.AddSeconds(lastPlayTimeSecond);
         TimeSpan timeDifference = DateTime.UtcNow - lastPlayTime;
         int timeDifferenceSeconds = (int)timeDifference.TotalSeconds;
         // The saved countdown already counts the time played since the ad, so the time since the
@@ -1487,7 +1487,6 @@ public class GM : MonoBehaviour
 
     private void requestNewInterstitial()
     {
-        AdRequest.Builder builder = new AdRequest.Builder();
         adRequest = new AdRequest.Builder().Build();
         mInterstitialAd.LoadAd(adRequest);
     }

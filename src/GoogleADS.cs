@@ -38,12 +38,9 @@ public class GoogleAds : MonoBehaviour {
         bannerView = new BannerView(_AD_UNIT_ID, AdSize.SmartBanner, AdPosition.Bottom);
 
         // 配置とプラットフォームを指定して広告を作る
-        AdRequest.Builder adBuilder = new AdRequest.Builder();
-
         // リクエストに広告ロードを依頼
         AdRequest request = new AdRequest.Builder().Build();
-        // The load request is built inline, so the adBuilder and adRequest fields play no part in
-        // it.
+        // The load request is built inline, so the adRequest field plays no part in it.
         bannerView.LoadAd(request);
 
         // バナーを画面に表示する

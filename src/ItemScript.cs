@@ -86,13 +86,13 @@ public class ItemScript : MonoBehaviour {
                     else
                     {
                         //다이아돈 지불
-                        m_buyCost.text = "マタタビ" + m_Item.BUY_COST + "個".ToString(); //0.1업데이트
+                        m_buyCost.text = "マタタビ" + m_Item.BUY_COST + "個"; //0.1업데이트
                     }
                 }
                 else
                 {
                     // Shown as a plain number with no grouping: 1500 gives "1500".
-                    m_buyCost.text = "マタタビ" + m_Item.BUY_COST + "個".ToString();
+                    m_buyCost.text = "マタタビ" + m_Item.BUY_COST + "個";
                 }
             }
         }

@@ -29,11 +29,9 @@ public class LoadingText : MonoBehaviour {
 		// Unity's integer Random.Range excludes the upper bound, so this yields 1 through 60
 		// inclusive, matching the case labels exactly. Raising the upper bound without adding
 		// cases would leave selectText unchanged for the new numbers.
-		var index = Random.Range(1,61);
-
 		// Kept static so the chosen index survives across scenes and is visible to any script;
 		// each new LoadingText instance overwrites it when it starts.
-		loadIndex = index;
+		loadIndex = Random.Range(1,61);
 
 		// Cases must stay numbered contiguously from 1 to 60; there is no default branch, so an
 		// index with no case silently keeps whatever text was set before, or null on the first
