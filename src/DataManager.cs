@@ -35,11 +35,11 @@ public class DataManager : MonoBehaviour
 		if (PlayerPrefs.HasKey ("MemStr3")) 
 		{
 			// 변수 기본값 불러오기
-			string _MemoryStream = PlayerPrefs.GetString("MemStr3");
+			string _saveStr = PlayerPrefs.GetString("MemStr3");
 
 			// A stored string that is not valid Base64 throws a FormatException here, and nothing
 			// in this method catches it.
-			byte[] fromBase = System.Convert.FromBase64String(_MemoryStream);
+			byte[] fromBase = System.Convert.FromBase64String(_saveStr);
 
 			MemoryStream pDeserialize = new MemoryStream(fromBase);
 			BinaryFormatter formatter = new BinaryFormatter();
@@ -183,8 +183,8 @@ public class DataManager : MonoBehaviour
 		// GetBuffer returns the stream's whole internal array, which can be longer than the bytes
 		// written. The stored string may therefore carry trailing zero bytes after the serialized
 		// object.
-		string _s1 = System.Convert.ToBase64String(stream.GetBuffer());	
-		PlayerPrefs.SetString ("MemStr3", _s1);
+		string _saveStr = System.Convert.ToBase64String(stream.GetBuffer());	
+		PlayerPrefs.SetString ("MemStr3", _saveStr);
 
 
 		// Save flushes to disk now, rather than relying on a clean shutdown.
@@ -249,9 +249,9 @@ public class DataManager : MonoBehaviour
 
 		formatter.Serialize (stream, _s);
 
-		string _MemoryStream = System.Convert.ToBase64String (stream.GetBuffer());
+		string _saveStr = System.Convert.ToBase64String (stream.GetBuffer());
 
-		PlayerPrefs.SetString ("MemStr3", _MemoryStream);
+		PlayerPrefs.SetString ("MemStr3", _saveStr);
 
 		PlayerPrefs.Save ();
 	}
@@ -264,9 +264,9 @@ public class DataManager : MonoBehaviour
 
 		if (PlayerPrefs.HasKey ("MemStr3")) {
 			// 변수 기본값 불러오기
-			string _MemoryStream = PlayerPrefs.GetString("MemStr3");
+			string _saveStr = PlayerPrefs.GetString("MemStr3");
 
-			byte[] fromBase = System.Convert.FromBase64String(_MemoryStream);
+			byte[] fromBase = System.Convert.FromBase64String(_saveStr);
 
 			MemoryStream pDeserialize = new MemoryStream(fromBase);
 			BinaryFormatter formatter = new BinaryFormatter();

@@ -221,7 +221,7 @@ public class GM : MonoBehaviour
     public GameObject _warningPop;
     public static bool warningChk;
 
-    bool m1;
+    bool mouseWarningOn;
     public float touchCount;
     public static int toyId;
     public static int foodId;
@@ -329,7 +329,7 @@ public class GM : MonoBehaviour
         FeverTimer2 = 1;
         hairStart = false;
         destroyHair_Item = 0;
-        m1 = false;
+        mouseWarningOn = false;
 
         adLoad = true;
         hairgetCount_new = 0;
@@ -493,8 +493,8 @@ public class GM : MonoBehaviour
                     MouseAi.MouseEvtStart = true;
                     _mouse.SetActive(true);
                     ramNum = 0;
-                    // m1 marks the warning as up and keeps a fever from starting while it shows.
-                    m1 = true;
+                    // Marks the warning as up and keeps a fever from starting while it shows.
+                    mouseWarningOn = true;
                     SoundMgr.mouseBgmOn = true;
                 }
 
@@ -506,7 +506,7 @@ public class GM : MonoBehaviour
             warning.text = " ";
             _warningPop.SetActive(false);
             warningChk = false;
-            m1 = false;
+            mouseWarningOn = false;
             SoundMgr.norBgmOn = true;
         }
 
@@ -527,7 +527,7 @@ public class GM : MonoBehaviour
             _mouseGetPop.SetActive(false);
             mouseGetPopClose = false;
             MouseEvt = false;
-            m1 = false;
+            mouseWarningOn = false;
         }
 
 
@@ -541,7 +541,7 @@ public class GM : MonoBehaviour
             {
                 int ramNum = UnityEngine.Random.Range(0, 100);
 
-                if (ramNum == 7 && m1 == false)
+                if (ramNum == 7 && mouseWarningOn == false)
                 {
                     FeverManager.feverStart = true;
                     FeverMgr2.fever2Start = true;
@@ -556,7 +556,7 @@ public class GM : MonoBehaviour
                     SoundMgr.fevBgmOn = true;
 
                 }
-                else if (ramNum == 77 && m1 == false)
+                else if (ramNum == 77 && mouseWarningOn == false)
                 {
                     FeverManager.feverStart = true;
                     FeverMgr2.fever2Start = true;
@@ -571,7 +571,7 @@ public class GM : MonoBehaviour
                     SoundMgr.fevBgmOn = true;
 
                 }
-                else if (ramNum == 18 && m1 == false)
+                else if (ramNum == 18 && mouseWarningOn == false)
                 {
                     FeverManager.feverStart = true;
                     FeverMgr2.fever2Start = true;
